@@ -1,0 +1,7 @@
+using UnityEngine;
+//按钮_进入VegasLobby
+public class btnVegas : MonoBehaviour {
+	void OnClick () {
+		GM.LoadScenes(SceneName.LobbyVegas);
+	}
+}
