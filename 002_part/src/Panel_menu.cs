@@ -185,6 +185,11 @@ public class Panel_menu : MonoBehaviourWeb_Menu
 		}
 	}
 	
+	public void GameResult(bool isWin)
+	{
+		GameResult(isWin,0);
+	}
+	
 	/// <summary>
 	/// isLvup is reset first so a level-up from an earlier round is not shown again.
 	/// </summary>

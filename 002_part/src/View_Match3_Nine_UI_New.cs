@@ -59,9 +59,6 @@ public class View_Match3_Nine_UI_New: MonoBehaviour {
 		isNewGame = true;
 		isCheck = false;
 		
-		// Called again after the check above.
-		menu.newGame(SceneName.RoomMatch3_Nine_New);
-		
 		go_scrath.SetActive(false);
 		go_scrath_blind.GetComponent<sgPainter>().ReStart ();
 		

@@ -1,0 +1,6 @@
+public enum Deck {
+	club,
+	diamond,
+	heart,
+	spade
+}

@@ -1,0 +1,4 @@
+public struct SResult {
+	public bool isWin;
+	public float money;
+}

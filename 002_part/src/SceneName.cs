@@ -1,0 +1,22 @@
+public enum SceneName {
+	BasicScene,
+	None,
+	City,
+	purchase_screen,
+	LobbyVegas,
+	LobbyMacau,
+	LobbyMonaco,
+	RoomMatch3_Nine,
+	RoomMatch3_Nine_New,
+	Room_Vegas_BlackJack,
+	Room_Vegas_Poker,
+	Room_Vegas_Triple3,
+	Room_Macau_BlackJack,
+	Room_Macau_Match3,
+	Room_Macau_Poker,
+	Room_Macau_Triple3,
+	Room_Monaco_BlackJack,
+	Room_Monaco_Match3,
+	Room_Monaco_Poker,
+	Room_Monaco_Triple3
+}
