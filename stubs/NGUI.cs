@@ -54,7 +54,6 @@ public class UIAtlas : MonoBehaviour
 
 public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 
 	public void Reposition()
@@ -62,7 +61,7 @@ public class UIGrid : MonoBehaviour
 		int i = 0;
 		foreach (GameObject child in gameObject.Hierarchy())
 			if (child.transform.parent == transform)
-				child.transform.localPosition = new Vector3(cellWidth * i++, 0, 0);
+				child.transform.localPosition = new Vector3(0, -cellHeight * i++, 0);
 	}
 }
 

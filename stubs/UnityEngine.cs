@@ -358,10 +358,18 @@ namespace UnityEngine
 			MethodInfo m = Engine.FindMethod(GetType(), method, args.Length);
 			if (m == null)
 				return null;
-			object result = m.Invoke(this, args);
-			if (result is IEnumerator routine && this is MonoBehaviour mb)
-				mb.StartCoroutine(routine);
-			return result;
+			try
+			{
+				object result = m.Invoke(this, args);
+				if (result is IEnumerator routine && this is MonoBehaviour mb)
+					mb.StartCoroutine(routine);
+				return result;
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.LogException(e.InnerException);
+				return null;
+			}
 		}
 	}
 
@@ -434,8 +442,16 @@ namespace UnityEngine
 		internal void StepCoroutines()
 		{
 			foreach (Coroutine c in coroutines.ToArray())
-				if (c.startFrame < Time.frameCount && !gameObject.destroyedFlag && !c.routine.MoveNext())
+				try
+				{
+					if (c.startFrame < Time.frameCount && !gameObject.destroyedFlag && !c.routine.MoveNext())
+						coroutines.Remove(c);
+				}
+				catch (Exception e)
+				{
 					coroutines.Remove(c);
+					Debug.LogException(e);
+				}
 		}
 
 		public static void print(object message)
@@ -680,6 +696,12 @@ namespace UnityEngine
 		public static void LogWarning(object message)
 		{
 			Console.WriteLine("Warning: " + message);
+		}
+
+		// As in Unity, an exception in a script is logged and the frame goes on.
+		public static void LogException(Exception exception)
+		{
+			Console.WriteLine("Exception: " + exception);
 		}
 	}
 
