@@ -15,7 +15,7 @@ public class Poker_Card {
     //Standard Cards (0-51)
 	public Poker_Card(int _index)
 	{
-        point = _index % 13;
+        point = _index % 13 + 1;
         int deckindex = _index / 13;
         Debug.Log("Card_" + point + "_d_" + deckindex + "_index_" + _index);
         Poker_Card_(point, deckindex);

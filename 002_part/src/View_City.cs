@@ -3,7 +3,7 @@ using UnityEngine;
 public class View_City : MonoBehaviour {
 	public Panel_menu menu;
 	void Awake () {
-		menu.parentScene=SceneName.None;
+		menu.parentScene=SceneName.BasicScene;
 	}
 
 	public void btnVegasClick(){
