@@ -70,24 +70,8 @@ public abstract class Match3 {
 	/// twice and never forms a triple.
 	/// </summary>
 	protected float addNewLostCardValue(ArrayList arrTempMoney, ArrayList arrCardValue, ArrayList arrTempFlex){
-		int allFlex = 0;
-		foreach(int flex in arrTempFlex){
-			allFlex += flex;
-		}
-		
-		int rain_random = UnityEngine.Random.Range(0,allFlex);
-		
-		int tempAll = 0;
-		int index = 0;
-		for(int i=0;i<arrTempFlex.Count;i++){
-			tempAll += (int)arrTempFlex[i];
-			if(rain_random < tempAll){
-				index = i;
-				break;
-			}
-		}
-		
-		float temp_money = (float)arrTempMoney[index];
+		float temp_money = getMatch3Number((int[])arrTempFlex.ToArray(typeof(int)), (float[])arrTempMoney.ToArray(typeof(float)));
+		int index = arrTempMoney.IndexOf(temp_money);
 		
 		int countSame = 0;
 		foreach(float cardValue in arrCardValue){
