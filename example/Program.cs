@@ -52,6 +52,9 @@ public static class Program
 		{
 			case "show":
 				Console.WriteLine("scene " + Engine.CurrentScene);
+				Localization loc = Engine.Objects.Select(g => g.GetComponent<Localization>()).FirstOrDefault(l => l != null);
+				if (loc != null)
+					Console.WriteLine("language: " + loc.currentLanguage);
 				foreach (GameObject o in Engine.Objects.Where(g => g.activeInHierarchy))
 				{
 					if (o.GetComponent<UILabel>() != null)

@@ -5,7 +5,6 @@ using System;
 namespace UnityEngine {
 	public class AndroidJavaObject : IDisposable {
 		const string Player = "com.unity3d.player.UnityPlayer";
-		const string Purchase = "com.CallaRio.Scratcher.InAppPurchaseActivity";
 
 		internal static bool nextPaid;
 
@@ -24,10 +23,10 @@ namespace UnityEngine {
 			throw new ArgumentException("no static field " + className + "." + fieldName);
 		}
 
-		// Only InAppPurchaseActivity.purchase(activity, productId) exists. It answers unpaid,
+		// Only the purchase activity's static purchase(activity, productId) exists. It answers unpaid,
 		// unless a test called AndroidJavaClass.AnswerNextPurchasePaid() before it.
 		public void CallStatic(string methodName, params object[] args) {
-			if (className != Purchase || methodName != "purchase") {
+			if (className == null || className == Player || methodName != "purchase") {
 				throw new ArgumentException("no static method " + className + "." + methodName);
 			}
 			string productId = args.Length > 1 ? Convert.ToString(args[1]) : null;
