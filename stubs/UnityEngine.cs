@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: only the types and members the game's scripts call, with the
 // life cycle they rely on (deferred Awake while a scene is built, Start before the first Update,
-// Invoke, coroutines, OnGUI twice a frame, Destroy and LoadLevel at the end of the frame).
+// Invoke, coroutines, OnGUI for each GUI event of a frame, Destroy and LoadLevel at the end of
+// the frame).
 // Engine is the host's side: it registers the scene builder and assets and runs the frames.
 using System;
 using System.Collections;
@@ -67,9 +68,13 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Behaviours())
 				mb.StepCoroutines();
 			Drawn.Clear();
-			for (int pass = 0; pass < 2; pass++)
+			// Layout, the mouse's press or release when there is one, then Repaint.
+			foreach (EventType type in Input.GuiEvents())
+			{
+				Event.current = new Event { type = type };
 				foreach (MonoBehaviour mb in Live())
 					mb.Call("OnGUI");
+			}
 			foreach (Object o in destroyed.ToArray())
 				if (o is GameObject go)
 					go.Remove();
@@ -661,6 +666,16 @@ namespace UnityEngine
 			key = true;
 		}
 
+		internal static IEnumerable<EventType> GuiEvents()
+		{
+			yield return EventType.Layout;
+			if (down)
+				yield return EventType.MouseDown;
+			if (up)
+				yield return EventType.MouseUp;
+			yield return EventType.Repaint;
+		}
+
 		internal static void EndFrame()
 		{
 			down = up = key = false;
@@ -691,11 +706,21 @@ namespace UnityEngine
 		public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
 	}
 
+	public enum EventType { MouseDown, MouseUp, Repaint, Layout }
+
+	public class Event
+	{
+		public static Event current;
+		public EventType type;
+	}
+
+	// As in Unity, only what is drawn in the Repaint event shows.
 	public static class GUI
 	{
 		public static void DrawTexture(Rect position, Texture image)
 		{
-			Engine.Drawn.Add(new KeyValuePair<Rect, Texture2D>(position, image as Texture2D));
+			if (Event.current.type == EventType.Repaint)
+				Engine.Drawn.Add(new KeyValuePair<Rect, Texture2D>(position, image as Texture2D));
 		}
 	}
 

@@ -310,6 +310,11 @@ public class JobTests
 		Assert.True(alpha(r.x + 500, middle) > 0.5f);
 		Assert.True(alpha(r.x + 200, top - 5) > 0.5f);
 		Assert.Equal(checkY, GameObject.Find("go_check").transform.localPosition.y);
+		// A press adds a GUI event to its frame; the cover is still drawn at the repaint.
+		Input.SetMouseButton(true);
+		Engine.Frame(Play.Step);
+		Assert.Single(Engine.Drawn);
+		Input.SetMouseButton(false);
 
 		Play.Wait(3.5f);
 		Assert.Equal(checkY + 150, GameObject.Find("go_check").transform.localPosition.y);

@@ -40,6 +40,7 @@ public class sgPainter : MonoBehaviour
 
 	public virtual void ReStart()
 	{
+		Destroy(this.texture);
 		this.texture = new Texture2D(this.scratcherImage.width, this.scratcherImage.height, TextureFormat.ARGB32, false);
 		this.texture.SetPixels32(this.scratcherImage.GetPixels32());
 		this.texture.Apply();
@@ -95,11 +96,9 @@ public class sgPainter : MonoBehaviour
 	{
 		if (this.isShowingEffect)
 		{
-			this.frame++;
-			// Draws only every second OnGUI call.
-			if (this.frame >= 2)
+			// Draws on the repaint event only, however many other GUI events the frame has.
+			if (Event.current.type == EventType.Repaint)
 			{
-				this.frame = 0;
 				GUI.DrawTexture(this.textureRect, this.texture);
 			}
 		}
@@ -144,6 +143,4 @@ public class sgPainter : MonoBehaviour
 	private int zoom;
 
 	private Samples AntiAlias;
-
-	private int frame;
 }
