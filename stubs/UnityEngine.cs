@@ -570,7 +570,7 @@ namespace UnityEngine
 		{
 			if (Engine.assets.TryGetValue(path, out Object asset))
 				return asset;
-			string file = Path.Combine(Application.dataPath, "Resources", path);
+			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
 			string name = Path.GetFileName(path);
 			if (File.Exists(file + ".xml"))
 				return new TextAsset(File.ReadAllText(file + ".xml")) { name = name };
@@ -596,7 +596,10 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
+		// As on Android: the package file, which holds the Resources and can't be written into.
+		public static string dataPath { get { return AppContext.BaseDirectory + "base.apk"; } }
+		// The app's own writable folder; it outlives a run, as on a device.
+		public static string persistentDataPath { get { return AppContext.BaseDirectory + "persistent"; } }
 
 		public static void LoadLevel(string name)
 		{
@@ -607,6 +610,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, int> ints = new Dictionary<string, int>();
+		static Dictionary<string, string> strings = new Dictionary<string, string>();
 
 		public static int GetInt(string key)
 		{
@@ -618,8 +622,19 @@ namespace UnityEngine
 			ints[key] = value;
 		}
 
+		public static string GetString(string key)
+		{
+			return strings.TryGetValue(key, out string value) ? value : "";
+		}
+
+		public static void SetString(string key, string value)
+		{
+			strings[key] = value;
+		}
+
 		public static void DeleteAll()
 		{
+			strings.Clear();
 			ints.Clear();
 		}
 	}

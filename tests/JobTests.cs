@@ -17,7 +17,7 @@ public class JobTests
 {
 	static XElement Config(string file)
 	{
-		return XDocument.Load(Path.Combine(Application.dataPath, "Resources", "_Config", file + ".xml")).Root;
+		return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "_Config", file + ".xml")).Root;
 	}
 
 	static string Param(string node, string attribute)
@@ -125,6 +125,8 @@ public class JobTests
 		});
 		Assert.Contains("Flurry onStartSession", log);
 		Assert.Single(DeviceUser());
+		// The device identifier alone doesn't sign in as the user.
+		Assert.NotNull(ParseClass.Authenticate(SystemInfo.deviceUniqueIdentifier, SystemInfo.deviceUniqueIdentifier).error);
 		Assert.Equal(new[] { "loading_1", "loading_2", "loading_3", "loading_4" }, icons.OrderBy(s => s));
 		Assert.Equal("Loading", Engine.CurrentScene);
 
@@ -525,12 +527,25 @@ public class JobTests
 	[Fact]
 	public void Pause_ResyncsTheUsersCoinsToTheServer()
 	{
+		EmptyServer();
 		Play.Start("City");
 		Pause();
 		PlayerPrefs.SetInt("c_user_coin", 1234);
-		Pause();
-		Assert.Equal(1234, DeviceUser().Single().Get<int>("coin"));
-		Assert.Equal(1234, Play.Coins);
+		// The server names the user's settings record; the sync keeps it for the next download.
+		ParseInstance user = DeviceUser().Single();
+		user.Set("parameter_id", "vip");
+		user.Update();
+		try
+		{
+			Pause();
+			Assert.Equal(1234, DeviceUser().Single().Get<int>("coin"));
+			Assert.Equal(1234, Play.Coins);
+			Assert.Equal("vip", new XMLParameterReader().getParameter("code", "code"));
+		}
+		finally
+		{
+			File.Delete(Application.persistentDataPath + "/_Config/GameParameter.xml");
+		}
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -128,6 +129,33 @@ public class RuleTests
 		Assert.Equal(8f, bj.checkGame());
 		bj.gamedata.Hands = new List<BJHand> { Hand(18, 5), Hand(17, 10), Hand(12, 1) };
 		Assert.Equal(0f, bj.checkGame());
+		// Without settings the tables hold the lose case alone.
+		BlackJack bare = new BlackJack();
+		bare.newGame();
+		Assert.Equal(0f, bare.checkGame());
+	}
+
+	[Fact]
+	public void MoneyTablesReadTheirDecimalPointOnADeviceThatWritesDecimalCommas()
+	{
+		CultureInfo device = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			float[] prizes = { 1.5f, 2.5f, 3.5f, 4.5f, 5.5f };
+			string money = "0,1.5,2.5,3.5,4.5,5.5", flex = "1,1,1,1,1,1";
+			Assert.Equal(prizes, new BlackJack(money, flex).arrwinMoney);
+			Assert.Equal(prizes, new SGRPoker(money, flex).arrwinMoney);
+			Assert.Equal(prizes, new SGRTriple3(money, flex, "1", "1", "1", "1").arrwinMoney);
+			Assert.All(new OpenNine(money, flex).Lost().Cast<float>(), v => Assert.Contains(v, prizes));
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = device;
+		}
 	}
 
 	static BJHand Hand(int point, float money)
@@ -340,8 +368,9 @@ public class RuleTests
 	[InlineData(0)]
 	public void LoadingWritesEveryDownloadedSettingOnlyWhenTheServerIsNewer(int versionStep)
 	{
-		string path = Application.dataPath + "/Resources/_Config/GameParameter.xml";
-		string original = File.ReadAllText(path);
+		// Saved beside the packaged settings, which a device can't write.
+		string path = Application.persistentDataPath + "/_Config/GameParameter.xml";
+		string original = (Resources.Load("_Config/GameParameter") as TextAsset).text;
 		XmlDocument local = new XmlDocument();
 		local.LoadXml(original);
 		ParseInstance record = new ParseClass("/classes/c_parameter").New();
@@ -372,7 +401,7 @@ public class RuleTests
 
 			if (versionStep == 0)
 			{
-				Assert.Equal(original, File.ReadAllText(path));
+				Assert.False(File.Exists(path));
 				return;
 			}
 			XmlDocument saved = new XmlDocument();
@@ -389,7 +418,7 @@ public class RuleTests
 		}
 		finally
 		{
-			File.WriteAllText(path, original);
+			File.Delete(path);
 			record.Set("code", "retired by RuleTests");
 			record.Update();
 		}

@@ -20,14 +20,17 @@ public class BlackJack
 	/// </summary>
 	public BJ_GameData gamedata;
 	
-	private float[] arrAllMoney;
-	private int[] arrAllFlex; 
+	/// <summary>
+	/// Until the settings give them, the tables hold the lose case alone, so every round is lost.
+	/// </summary>
+	private float[] arrAllMoney = new float[1] {0};
+	private int[] arrAllFlex = new int[1] {1};
 
 	 public float[] arrwinMoney;
 	 public int[] arrwinFlex;
 	
 	/// <summary>
-	/// arrAllMoney and arrAllFlex are still null here, so the copy helpers throw.
+	/// Builds on the lose-only tables, so the win tables are empty.
 	/// </summary>
 	public BlackJack()
 	{
@@ -69,8 +72,8 @@ public class BlackJack
 		float[] arrfloat = new float[arrstr.Length];
 		for(int i=0;i<arrstr.Length;i++)
 		{
-			// float.Parse uses the current culture, so a comma decimal locale misreads "1.5".
-			arrfloat[i] = float.Parse(arrstr[i]);
+			// The invariant culture reads "1.5" alike on every device.
+			arrfloat[i] = float.Parse(arrstr[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 	
 		return arrfloat;

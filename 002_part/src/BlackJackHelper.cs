@@ -11,8 +11,8 @@ public class BlackJackHelper
 			//判断输赢
 			int all = Flex_Total(flex);
 			int rad = UnityEngine.Random.Range(0,all);
-			// Same rule as SGameResult.just_win: a draw equal to flex[0] loses.
-			if(rad > flex[0])
+			// Same rule as SGameResult.just_win: draws below flex[0] lose.
+			if(rad >= flex[0])
 			{
 				return true;
 			}	

@@ -45,7 +45,7 @@ public class BuyCoins_menu : MonoBehaviourWeb_Menu {
 			itemsArray [i].setProductID (prodId);
 			
 			// init the String price for the products
-			float stringPrice = float.Parse (xmlpr.getParameter (ItemI, "price"));
+			float stringPrice = float.Parse (xmlpr.getParameter (ItemI, "price"), System.Globalization.CultureInfo.InvariantCulture);
 			itemsArray [i].setPrice (stringPrice);
 			
 			// init the coins for the products

@@ -26,7 +26,7 @@ public class Match3_Nine : Match3{
 	
 	
 	int[] changeArrStringToArrInt(string arrString){
-		// Throws on empty or non-numeric entries; float.Parse uses the current culture.
+		// Throws on empty or non-numeric entries; float.Parse uses the invariant culture.
 		string[] _str = arrString.Split(',');
 		int[] _int = new int[_str.Length];
 		for(int i=0;i<_str.Length;i++){
@@ -39,7 +39,7 @@ public class Match3_Nine : Match3{
 		string[] _str = arrString.Split(',');
 		float[] _int = new float[_str.Length];
 		for(int i=0;i<_str.Length;i++){
-			_int[i] = float.Parse(_str[i]);
+			_int[i] = float.Parse(_str[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 		return _int;
 	}
@@ -49,8 +49,8 @@ public class Match3_Nine : Match3{
 		
 		ArrayList cardValuelist = null;
 		
-		// Rolls 0..999: with a first weight of 700, rolls above 700 win, about 29.9%.
-		if(winRateCoin>winPercent){
+		// Rolls 0..999: with a first weight of 700, rolls from 700 win, 30%.
+		if(winRateCoin>=winPercent){
 			 cardValuelist = outputWinCardValuelist();
 		}else{
 			 cardValuelist = outputLostCardValuelist();

@@ -32,8 +32,8 @@ public class Match3_Six : Match3{
 		
 		ArrayList cardValuelist = null;
 		
-		// Only rolls 701..999 win, about 29.9%.
-		if(winRateCoin>winPercent){
+		// Only rolls 700..999 win, 30%.
+		if(winRateCoin>=winPercent){
 			 cardValuelist = outputWinCardValuelist();
 		}else{
 			 cardValuelist = outputLostCardValuelist();

@@ -32,8 +32,8 @@ public class Match3_Twelve : Match3{
 		
 		ArrayList cardValuelist = null;
 		
-		// Rolls above 700 win, about 29.9% of rounds.
-		if(winRateCoin>winPercent){
+		// Rolls from 700 win, 30% of rounds.
+		if(winRateCoin>=winPercent){
 			 cardValuelist = outputWinCardValuelist();
 		}else{
 			 cardValuelist = outputLostCardValuelist();

@@ -28,7 +28,7 @@ public class Menu_GameResult : MonoBehaviour {
             {
                 hideResultPanel();
             }
-            if (Input.anyKeyDown)
+            else if (Input.anyKeyDown)
             {
                 hideResultPanel();
             }

@@ -55,14 +55,14 @@ public class SGRPoker : SGameResult
 	
 	
 	/// <summary>
-	/// float.Parse uses the current culture, so the decimal separator follows the device setting.
+	/// float.Parse uses the invariant culture, so the decimal separator is a dot on every device.
 	/// </summary>
 	float[] changeArrStringToArrFloat(string arrString)
 	{
 		string[] floatString = arrString.Split (',');
 		float[] arrFloat = new float[floatString.Length];
 		for (int i=0; i<floatString.Length; i++) {
-			arrFloat[i] = float.Parse(floatString[i]);
+			arrFloat[i] = float.Parse(floatString[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 		return arrFloat;
 	}

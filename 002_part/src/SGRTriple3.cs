@@ -63,8 +63,8 @@ public class SGRTriple3  :SGameResult{
         string[] arrs = arrString.Split(',');
         float[] arrResult = new float[arrs.Length];
         for (int i = 0; i < arrs.Length; i++) {
-            // float.Parse reads the decimal separator of the current culture.
-            arrResult[i] = float.Parse(arrs[i]);
+            // Read with the invariant culture: the settings always use a dot as decimal separator.
+            arrResult[i] = float.Parse(arrs[i], System.Globalization.CultureInfo.InvariantCulture);
         }
         return arrResult;
     }

@@ -15,9 +15,9 @@ public class SGameResult
 		//判断输赢
 		int all = Flex_Total(arrFlex);
 		int rad = UnityEngine.Random.Range(0,all);
-		// Draws over the sum of the weights; a draw equal to arrFlex[0] also loses, so with
-		// weights {70,30} a win needs 71..99, which is 29 of 100 draws.
-		if(rad > arrFlex[0])
+		// Draws over the sum of the weights; draws below arrFlex[0] lose, so with weights {70,30}
+		// a win needs 70..99, which is 30 of 100 draws.
+		if(rad >= arrFlex[0])
 		{
 			result.isWin= true;
 		}else
@@ -40,7 +40,7 @@ public class SGameResult
 		//判断输赢
 		int all = Flex_Total(arrFlex);
 		int rad = UnityEngine.Random.Range(0,all);
-		if(rad > arrFlex[0])
+		if(rad >= arrFlex[0])
 		{
 			result.isWin= true;
 		}else

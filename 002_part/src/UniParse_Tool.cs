@@ -124,7 +124,9 @@ public class UniParse_Tool : MonoBehaviour {
 			LB.text="not  work";
 		}else{
 			LB.text="work well ";
-			Debug.Log ("An error occured, ---------------" + comment.items[0].Get<string>("code") );
+			if(comment.items.Length>0){
+				Debug.Log ("An error occured, ---------------" + comment.items[0].Get<string>("code") );
+			}
 		}
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 using UnityEngine; 
 
@@ -19,7 +20,8 @@ public class XMLParameterReader
 	
 	/// <summary>
 	/// Only the parameterless constructor uses this path; changing the field after construction has
-	/// no effect.
+	/// no effect. Settings saved on the device, under Application.persistentDataPath, replace the
+	/// packaged ones.
 	/// </summary>
 	public string xmlPath = "_Config/GameParameter";
 
@@ -30,7 +32,8 @@ public class XMLParameterReader
     {
         xmlData = Resources.Load(xmlPath) as TextAsset;
         mXmlDoc = new XmlDocument();
-        mXmlDoc.LoadXml(xmlData.text);
+        string saved = Application.persistentDataPath + "/" + xmlPath + ".xml";
+        mXmlDoc.LoadXml(File.Exists(saved) ? File.ReadAllText(saved) : xmlData.text);
     }
 	
 	public  XMLParameterReader(string path)
@@ -81,10 +84,14 @@ public class XMLParameterReader
 		// Writes under Application.dataPath, which resolves to the Assets folder in the editor.
 		mXmlDoc.Save(Application.dataPath+path);
 	}
+  /// <summary>
+  /// Saves to Application.persistentDataPath: the packaged Resources can't be written on a device.
+  /// </summary>
   public void save()
   {
-    Debug.Log(Application.dataPath + "/Resources/_Config/GameParameter.xml");
-    mXmlDoc.Save(Application.dataPath + "/Resources/_Config/GameParameter.xml");
+    Debug.Log(Application.persistentDataPath + "/_Config/GameParameter.xml");
+    Directory.CreateDirectory(Application.persistentDataPath + "/_Config");
+    mXmlDoc.Save(Application.persistentDataPath + "/_Config/GameParameter.xml");
   }
 
     /// <summary>

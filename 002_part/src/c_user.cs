@@ -72,7 +72,11 @@ public class c_user {
 		Debug.Log ("updateUserInfo");
 
 		string userName = SystemInfo.deviceUniqueIdentifier;
-		string userPW = SystemInfo.deviceUniqueIdentifier;
+		// The identifier is no secret: the password is a random one, made once on this device.
+		if(PlayerPrefs.GetString("c_user_password")==string.Empty){
+			PlayerPrefs.SetString("c_user_password",System.Guid.NewGuid().ToString());
+		}
+		string userPW = PlayerPrefs.GetString("c_user_password");
 		XMLParameterReader reader = new XMLParameterReader ();
 		/*1                  用户存在          */
 		ParseInstance user = ParseClass.Authenticate( userName, userPW );
@@ -107,8 +111,11 @@ public class c_user {
 			}
 			
 		} else {//用户已存在
-			if(user.Get<string>("parameter_id")!=string.Empty){
+			if(!string.IsNullOrEmpty(user.Get<string>("parameter_id"))){
+				// Read again here, so that settings saved meanwhile by c_parameter are kept.
+				reader = new XMLParameterReader ();
 				reader.setParameter("code","code",user.Get<string>("parameter_id"));
+				reader.save();
 			}
 			user.Set ("lv", lv);
 			user.Set ("coin", coin);
