@@ -29,7 +29,7 @@ public class Drawing
 				float cover = 0f;
 				for (int i = 0; i < samples.Length; i++)
 				{
-					Vector2 point = new Vector2((float)x, (float)y) + samples[i];
+					Vector2 point = new Vector2(x, y) + samples[i];
 					// A zero-length line is a single dab around from.
 					float t = 0f;
 					if (sqrLength > 0f)
@@ -39,7 +39,7 @@ public class Drawing
 					float distance = Vector2.Distance(point, from + line * t);
 					cover += Mathf.Clamp01((rad - distance) * hardness / rad);
 				}
-				cover /= (float)samples.Length;
+				cover /= samples.Length;
 				int index = y * width + x;
 				pixels[index] = Color.Lerp(pixels[index], col, cover);
 			}
@@ -83,7 +83,7 @@ public class Drawing
 		{
 			for (int i = 0; i < columns; i++)
 			{
-				points[j * columns + i] = new Vector2(((float)i + 0.5f) / (float)columns - 0.5f, ((float)j + 0.5f) / (float)rows - 0.5f);
+				points[j * columns + i] = new Vector2((i + 0.5f) / columns - 0.5f, (j + 0.5f) / rows - 0.5f);
 			}
 		}
 		return points;

@@ -17,11 +17,9 @@ public class sgPainter : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		float num = 1136;
-		float num2 = 640;
 		// Scale factors from a 1136x640 layout to the real screen, e.g. 2272 wide gives sm_w 2.
-		this.sm_w = (float)Screen.width / num;
-		this.sm_h = (float)Screen.height / num2;
+		this.sm_w = Screen.width / SM.realWidth;
+		this.sm_h = Screen.height / SM.realHeight;
 		this.scratcherImage = (Texture2D)Instantiate(Resources.Load(this.str_scratcher_image_url));
 		this.texture = new Texture2D(this.scratcherImage.width, this.scratcherImage.height, TextureFormat.ARGB32, false);
 		this.texture.SetPixels32(this.scratcherImage.GetPixels32());
@@ -34,8 +32,8 @@ public class sgPainter : MonoBehaviour
 		float height = this.scratcher.localScale.y * this.sm_h;
 		this.textureRect = new Rect(x, y, width, height);
 		// Texels per screen pixel; a 512-wide image over a 256-pixel rect gives kx 2.
-		this.kx = (float)this.scratcherImage.width / this.textureRect.width;
-		this.ky = (float)this.scratcherImage.height / this.textureRect.height;
+		this.kx = this.scratcherImage.width / this.textureRect.width;
+		this.ky = this.scratcherImage.height / this.textureRect.height;
 	}
 
 	public virtual void ReStart()
@@ -52,21 +50,20 @@ public class sgPainter : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Rect rect = this.textureRect;
-		Vector2 vector = Input.mousePosition;
+		Vector2 mousePosition = Input.mousePosition;
 		// Input uses a bottom-left origin while GUI rects use top-left, so y is flipped before the
 		// hit test.
-		vector.y = (float)Screen.height - vector.y;
-		if (Input.GetMouseButton(0) && this.textureRect.x < vector.x && this.textureRect.x + this.textureRect.width > vector.x && this.textureRect.y < vector.y && this.textureRect.y + this.textureRect.height > vector.y)
+		mousePosition.y = Screen.height - mousePosition.y;
+		if (Input.GetMouseButton(0) && this.textureRect.x < mousePosition.x && this.textureRect.x + this.textureRect.width > mousePosition.x && this.textureRect.y < mousePosition.y && this.textureRect.y + this.textureRect.height > mousePosition.y)
 		{
-			this.dragEnd = vector - new Vector2(rect.x, rect.y);
-			this.dragEnd.x = Mathf.Clamp(this.dragEnd.x, 0f, rect.width);
+			this.dragEnd = mousePosition - new Vector2(this.textureRect.x, this.textureRect.y);
+			this.dragEnd.x = Mathf.Clamp(this.dragEnd.x, 0f, this.textureRect.width);
 			// Flips y back because texture rows count from the bottom.
-			this.dragEnd.y = rect.height - Mathf.Clamp(this.dragEnd.y, 0f, rect.height);
+			this.dragEnd.y = this.textureRect.height - Mathf.Clamp(this.dragEnd.y, 0f, this.textureRect.height);
 			this.dragEnd.x = this.dragEnd.x * this.kx;
 			this.dragEnd.y = this.dragEnd.y * this.ky;
-			this.dragEnd.x = Mathf.Round(this.dragEnd.x / (float)this.zoom);
-			this.dragEnd.y = Mathf.Round(this.dragEnd.y / (float)this.zoom);
+			this.dragEnd.x = Mathf.Round(this.dragEnd.x / this.zoom);
+			this.dragEnd.y = Mathf.Round(this.dragEnd.y / this.zoom);
 			this.Eraser(this.dragEnd, this.preDrag);
 		}
 		// A zero preDrag marks no previous point, so the next press starts a new stroke instead of
@@ -83,7 +80,7 @@ public class sgPainter : MonoBehaviour
 	{
 		Drawing.NumSamples = this.AntiAlias;
 		// With no previous point, a zero-length line paints a single dab.
-		if (p2 == (Vector2)Vector3.zero)
+		if (p2 == Vector2.zero)
 		{
 			p2 = p1;
 		}
