@@ -90,7 +90,7 @@ public class BuyCoins_menu : MonoBehaviourWeb_Menu {
 			
 			uiitem.updateView ();
 			
-			GameObject newGam = NGUITools.AddChild (UIGrid, itemClone);
+			NGUITools.AddChild (UIGrid, itemClone);
 			
 		}
 		UIGrid ui_table = UIGrid.GetComponent<UIGrid> ();

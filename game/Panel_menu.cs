@@ -60,7 +60,7 @@ public class Panel_menu : MonoBehaviourWeb_Menu
 		cost = getGameCost(sn);
 		
 		// A player whose coins exactly equal the cost may still enter.
-		if(user.coin - (int)cost < 0)
+		if(user.coin - cost < 0)
 		{
 			return false;
 		}	
@@ -95,7 +95,7 @@ public class Panel_menu : MonoBehaviourWeb_Menu
 		newScratch();
 		
 		cost = getGameCost(sn);
-		if(user.coin - (int)cost < 0)
+		if(user.coin - cost < 0)
 		{
 			return false;
 		}
@@ -103,7 +103,7 @@ public class Panel_menu : MonoBehaviourWeb_Menu
 		// The cost is read from XML again; it must stay in the field, because experience rewards
 		// are computed from it.
 		cost = getGameCost(sn);
-		user.coin = user.coin - (int) cost;	
+		user.coin = user.coin - cost;	
 		menu_coin.updateView();
 		
 		return true;
@@ -142,7 +142,7 @@ public class Panel_menu : MonoBehaviourWeb_Menu
 	/// </summary>
 	public int getWinGameExp(int Coin)
 	{
-		int exp =  (int)(cost *2);
+		int exp =  cost *2;
 		return exp;
 	}
 	
@@ -151,7 +151,7 @@ public class Panel_menu : MonoBehaviourWeb_Menu
 	/// </summary>
 	public int getLostGameExp()
 	{
-		int exp =  (int)(cost);
+		int exp =  cost;
 		return exp;
 	}
 	

@@ -65,7 +65,7 @@ public class UIFontSprite : MonoBehaviour {
 			}
 			
 		}
-		char[] num = temp.ToString().ToCharArray();
+		char[] num = temp.ToCharArray();
 		
 		// Lays out from the last digit leftward, 28 units apart, so the number ends at startTran's
 		// position.
@@ -91,7 +91,7 @@ public class UIFontSprite : MonoBehaviour {
 		
 		// The sprite is added under this object, so clearNum's Destroy removes it together with
 		// its children.
-		UISprite nguiSprite = (UISprite)NGUITools.AddSprite(gameObject, altas, spriteName);
+		UISprite nguiSprite = NGUITools.AddSprite(gameObject, altas, spriteName);
         nguiSprite.name = spriteName;
         
     	GameObject go = nguiSprite.gameObject;

@@ -43,7 +43,7 @@ public class c_user {
 	//当前等级经验百分比
 	public float curExpPercent (){
 		int a=lv_reader.up_exp (lv);
-		return (float)exp/(float)a;//转换为浮点型
+		return (float)exp/a;//转换为浮点型
 	}
 	public bool addExp (int addexp){
 		isLvUp=false;
