@@ -141,12 +141,12 @@ public class BlackJackHelper
 		return newArr;
 	}
 	
-	public static float[] copy_winMoney(float[] allflex)
+	public static float[] copy_winMoney(float[] allMoney)
 	{
-		float[] newArr = new float[allflex.Length-1];
-		for(int i=1;i<allflex.Length;i++)
+		float[] newArr = new float[allMoney.Length-1];
+		for(int i=1;i<allMoney.Length;i++)
 		{
-			newArr[i-1] = allflex[i];
+			newArr[i-1] = allMoney[i];
 		}
 		return newArr;
 	}

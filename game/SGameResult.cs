@@ -103,12 +103,12 @@ public class SGameResult
 		return newArr;
 	}
 	
-	public float[] copy_winMoney(float[] allflex)
+	public float[] copy_winMoney(float[] allMoney)
 	{
-		float[] newArr = new float[allflex.Length-1];
-		for(int i=1;i<allflex.Length;i++)
+		float[] newArr = new float[allMoney.Length-1];
+		for(int i=1;i<allMoney.Length;i++)
 		{
-			newArr[i-1] = allflex[i];
+			newArr[i-1] = allMoney[i];
 		}
 		return newArr;
 	}

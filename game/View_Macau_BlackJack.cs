@@ -40,10 +40,10 @@ public class View_Macau_BlackJack : MonoBehaviour {
 	{
 		hand_Total = GameObject.FindGameObjectWithTag("lbTotal").GetComponent<ViewBJ_Hand>();
 		hands = GameObject.FindGameObjectsWithTag("c1");
-		XMLParameterReader cp5 = new XMLParameterReader();
+		XMLParameterReader reader = new XMLParameterReader();
 
-		string arrAllMoney = cp5.getParameter("macau_black","arrAllMoney");
-		string arrAllFlex = cp5.getParameter("macau_black","arrAllFlex");
+		string arrAllMoney = reader.getParameter("macau_black","arrAllMoney");
+		string arrAllFlex = reader.getParameter("macau_black","arrAllFlex");
 		
 		bj = new BlackJack(arrAllMoney ,arrAllFlex);
 	}
