@@ -10,7 +10,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job of MAP section 1, driven as the host drives the game: scenes from Scenes,
+/// One test for each job of the game, driven as the host drives it: scenes from Scenes,
 /// frames, mouse and keys, and messages sent to objects by name as a button sends them.
 /// </summary>
 public class JobTests
