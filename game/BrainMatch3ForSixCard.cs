@@ -251,7 +251,7 @@ public class BrainMatch3ForSixCard {
 			
 			if(a==b&&a==c){
 				i+=2;
-				WinMoney+=(float)a;
+				WinMoney+=a;
 			}
 		}
 		

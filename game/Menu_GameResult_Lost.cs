@@ -53,7 +53,6 @@ public class Menu_GameResult_Lost : MonoBehaviour {
         // A negative number would produce a "-_black" sprite name.
         char[] nums = Coin.ToString().ToCharArray();
         Vector3 startPos = startTran.localPosition;
-        Vector3 startScale = startTran.localScale;
         for (int i = nums.Length - 1; i >= 0; i--)
         {
 

@@ -64,7 +64,6 @@ public class Menu_GameResult_Win : MonoBehaviour
     {
         char[] nums = Coin.ToString().ToCharArray();
         Vector3 startPos = startTran.localPosition;
-        Vector3 startScale = startTran.localScale;
         for (int i = nums.Length - 1; i >= 0; i--)
         {
 

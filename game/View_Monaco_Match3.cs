@@ -91,8 +91,7 @@ public class View_Monaco_Match3 : MonoBehaviour {
 		int game_result = (int)brain.GameResults(arr_card);
 		
 		if(game_result>0){
-			int result_value = game_result;
-			menu.GameResult(true,result_value);
+			menu.GameResult(true,game_result);
 		}else{
 			menu.GameResult(false);
 		}
