@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -607,35 +608,57 @@ namespace UnityEngine
 		}
 	}
 
+	// Kept in one file beside persistent/, so they outlive a run, as on a device.
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, int> ints = new Dictionary<string, int>();
-		static Dictionary<string, string> strings = new Dictionary<string, string>();
+		static readonly string path = AppContext.BaseDirectory + "playerprefs.json";
+		static Dictionary<string, object> values;
+
+		static Dictionary<string, object> Values
+		{
+			get
+			{
+				if (values == null)
+				{
+					values = new Dictionary<string, object>();
+					if (File.Exists(path))
+						foreach (var pair in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path)))
+							values[pair.Key] = pair.Value.ValueKind == JsonValueKind.Number ? pair.Value.GetInt32() : pair.Value.GetString();
+				}
+				return values;
+			}
+		}
+
+		static void Set(string key, object value)
+		{
+			Values[key] = value;
+			File.WriteAllText(path, JsonSerializer.Serialize(values));
+		}
 
 		public static int GetInt(string key)
 		{
-			return ints.TryGetValue(key, out int value) ? value : 0;
+			return Values.TryGetValue(key, out object value) && value is int i ? i : 0;
 		}
 
 		public static void SetInt(string key, int value)
 		{
-			ints[key] = value;
+			Set(key, value);
 		}
 
 		public static string GetString(string key)
 		{
-			return strings.TryGetValue(key, out string value) ? value : "";
+			return Values.TryGetValue(key, out object value) && value is string s ? s : "";
 		}
 
 		public static void SetString(string key, string value)
 		{
-			strings[key] = value;
+			Set(key, value);
 		}
 
 		public static void DeleteAll()
 		{
-			strings.Clear();
-			ints.Clear();
+			values = new Dictionary<string, object>();
+			File.Delete(path);
 		}
 	}
 
